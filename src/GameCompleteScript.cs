@@ -58,6 +58,7 @@ public class GameCompleteScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("Selected Level",PlayerPrefs.GetInt("Selected Level")+1);
 		} else {
 			Application.LoadLevel ("LevelSelectionScroll");		
+			return;
 		}
 		EvnotorAds.Instance.LogScreen("Next Level Button Click");
 		// Every level loads the scene "Level 1"; only the "Selected Level" pref differs between

@@ -118,6 +118,14 @@ public class LevelSelectionScript : MonoBehaviour,IGSSInAppPurchases {
 	}
 	void CheckUnlockedLevels2()
 	{
+		totalUnlockedLevels2 = PlayerPrefs.GetInt("Levels Unlocked2",1);
+		GameObject go = GameObject.Find ("Levels2");
+		for (int i = 1; i < 10; i++) {
+			if(i<totalUnlockedLevels2)
+			{
+				go.transform.GetChild (i).GetChild (0).gameObject.SetActive (false);
+			}
+		}
 	}
 
 	
