@@ -141,7 +141,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } }
 		internal override bool IsAlive { get { return !destroyed && owner != null && !owner.destroyed; } }
 
 		/// <summary>Unity 4 shortcuts: null when the object has no such component.</summary>
@@ -360,7 +359,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
-		public static float time { get { return (float)Engine.now; } }
 		public static int frameCount { get; internal set; }
 	}
 
