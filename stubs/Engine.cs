@@ -113,8 +113,9 @@ namespace UnityEngine
 			{
 				string scene = pendingScene;
 				pendingScene = null;
-				foreach (GameObject o in objects.ToList())
-					if (!o.transform.root.gameObject.keptOnLoad)
+				// Roots only: destroying one takes its children with it.
+				foreach (GameObject o in objects.Where(o => o.transform.parent == null).ToList())
+					if (!o.keptOnLoad)
 						DestroyNow(o);
 				int first = objects.Count;
 				building = true;

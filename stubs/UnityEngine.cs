@@ -52,8 +52,7 @@ namespace UnityEngine
 		{
 			GameObject copy = Engine.Copy((GameObject)original, null);
 			copy.transform.position = position;
-			if (!Engine.building && copy.activeInHierarchy)
-				Engine.Activate(copy, true);
+			Engine.Activate(copy, true);
 			return copy;
 		}
 

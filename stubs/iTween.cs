@@ -44,19 +44,21 @@ public class iTween : MonoBehaviour
 		return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise;
 	}
 
+	bool Local { get { return kind == Kind.MoveTo && args["islocal"] is bool local && local; } }
+
 	Vector3 Current
 	{
 		get
 		{
 			if (kind == Kind.ScaleTo)
 				return transform.localScale;
-			return kind == Kind.MoveTo && args["islocal"] is bool local && local ? transform.localPosition : transform.position;
+			return Local ? transform.localPosition : transform.position;
 		}
 		set
 		{
 			if (kind == Kind.ScaleTo)
 				transform.localScale = value;
-			else if (kind == Kind.MoveTo && args["islocal"] is bool local && local)
+			else if (Local)
 				transform.localPosition = value;
 			else
 				transform.position = value;
