@@ -64,7 +64,6 @@ public class BusSelectionScript : MonoBehaviour,IGSSInAppPurchases
 	public void watch_video()
 	{
 		EvnotorPELDERIXUtills.showAd (4);
-		PlayerPrefs.SetInt("XP",PlayerPrefs.GetInt("XP",0)+300);
 	}
 
 	public void onRewardedVideoAdShown()

@@ -254,21 +254,13 @@ public class LevelSelection2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Click handlers. Each one clears the other nine LevelN keys, so exactly one key is 1
-	/// afterwards. Start then unlocks buttons up to that level on the next visit.
+	/// Click handlers. Each one sets its LevelN key and clears the lower ones, so the lowest key
+	/// that is 1 is the chosen level and the highest is the furthest reached. Start then unlocks
+	/// buttons up to the furthest level on the next visit.
 	/// </summary>
 	public void Level1Click()
 	{
 		PlayerPrefs.SetInt ("Level1", 1);
-		PlayerPrefs.SetInt ("Level2", 0);
-		PlayerPrefs.SetInt ("Level3", 0);
-		PlayerPrefs.SetInt ("Level4", 0);
-		PlayerPrefs.SetInt ("Level5", 0);
-		PlayerPrefs.SetInt ("Level6", 0);
-		PlayerPrefs.SetInt ("Level7", 0);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		// The level data is written before the scene change, so it is already saved when the next
 		// scene starts.
@@ -283,14 +275,6 @@ public class LevelSelection2 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt ("Level1", 0);
 		PlayerPrefs.SetInt ("Level2", 1);
-		PlayerPrefs.SetInt ("Level3", 0);
-		PlayerPrefs.SetInt ("Level4", 0);
-		PlayerPrefs.SetInt ("Level5", 0);
-		PlayerPrefs.SetInt ("Level6", 0);
-		PlayerPrefs.SetInt ("Level7", 0);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData2 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -301,13 +285,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level1", 0);
 		PlayerPrefs.SetInt ("Level2", 0);
 		PlayerPrefs.SetInt ("Level3", 1);
-		PlayerPrefs.SetInt ("Level4", 0);
-		PlayerPrefs.SetInt ("Level5", 0);
-		PlayerPrefs.SetInt ("Level6", 0);
-		PlayerPrefs.SetInt ("Level7", 0);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData3 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -319,12 +296,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level2", 0);
 		PlayerPrefs.SetInt ("Level3", 0);
 		PlayerPrefs.SetInt ("Level4", 1);
-		PlayerPrefs.SetInt ("Level5", 0);
-		PlayerPrefs.SetInt ("Level6", 0);
-		PlayerPrefs.SetInt ("Level7", 0);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData4 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -337,11 +308,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level3", 0);
 		PlayerPrefs.SetInt ("Level4", 0);
 		PlayerPrefs.SetInt ("Level5", 1);
-		PlayerPrefs.SetInt ("Level6", 0);
-		PlayerPrefs.SetInt ("Level7", 0);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData5 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -355,10 +321,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level4", 0);
 		PlayerPrefs.SetInt ("Level5", 0);
 		PlayerPrefs.SetInt ("Level6", 1);
-		PlayerPrefs.SetInt ("Level7", 0);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData6 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -373,9 +335,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level5", 0);
 		PlayerPrefs.SetInt ("Level6", 0);
 		PlayerPrefs.SetInt ("Level7", 1);
-		PlayerPrefs.SetInt ("Level8", 0);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData7 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -391,8 +350,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level6", 0);
 		PlayerPrefs.SetInt ("Level7", 0);
 		PlayerPrefs.SetInt ("Level8", 1);
-		PlayerPrefs.SetInt ("Level9", 0);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData8 ();
 		GameConstants.sceneToLoad="Level 1";
@@ -409,7 +366,6 @@ public class LevelSelection2 : MonoBehaviour
 		PlayerPrefs.SetInt ("Level7", 0);
 		PlayerPrefs.SetInt ("Level8", 0);
 		PlayerPrefs.SetInt ("Level9", 1);
-		PlayerPrefs.SetInt ("Level10", 0);
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
 		GetLevelData9 ();
 		GameConstants.sceneToLoad="Level 1";

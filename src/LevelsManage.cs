@@ -80,8 +80,8 @@ public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
 			Lev_2.SetActive (false);
 			Lev_3.SetActive (false);
 			Lev_4.SetActive (false);
-			Lev_5.SetActive (true);
-			Lev_6.SetActive (false);
+			Lev_5.SetActive (false);
+			Lev_6.SetActive (true);
 			Lev_7.SetActive (false);
 			Lev_8.SetActive (false);
 			Lev_9.SetActive (false);
@@ -92,9 +92,9 @@ public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
 			Lev_2.SetActive (false);
 			Lev_3.SetActive (false);
 			Lev_4.SetActive (false);
-			Lev_5.SetActive (true);
+			Lev_5.SetActive (false);
 			Lev_6.SetActive (false);
-			Lev_7.SetActive (false);
+			Lev_7.SetActive (true);
 			Lev_8.SetActive (false);
 			Lev_9.SetActive (false);
 			Lev_10.SetActive (false);
@@ -104,10 +104,10 @@ public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
 			Lev_2.SetActive (false);
 			Lev_3.SetActive (false);
 			Lev_4.SetActive (false);
-			Lev_5.SetActive (true);
+			Lev_5.SetActive (false);
 			Lev_6.SetActive (false);
 			Lev_7.SetActive (false);
-			Lev_8.SetActive (false);
+			Lev_8.SetActive (true);
 			Lev_9.SetActive (false);
 			Lev_10.SetActive (false);
 		}
@@ -116,11 +116,11 @@ public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
 			Lev_2.SetActive (false);
 			Lev_3.SetActive (false);
 			Lev_4.SetActive (false);
-			Lev_5.SetActive (true);
+			Lev_5.SetActive (false);
 			Lev_6.SetActive (false);
 			Lev_7.SetActive (false);
 			Lev_8.SetActive (false);
-			Lev_9.SetActive (false);
+			Lev_9.SetActive (true);
 			Lev_10.SetActive (false);
 		}
 		else if (PlayerPrefs.GetInt ("Level10") == 1) {
@@ -128,12 +128,12 @@ public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
 			Lev_2.SetActive (false);
 			Lev_3.SetActive (false);
 			Lev_4.SetActive (false);
-			Lev_5.SetActive (true);
+			Lev_5.SetActive (false);
 			Lev_6.SetActive (false);
 			Lev_7.SetActive (false);
 			Lev_8.SetActive (false);
 			Lev_9.SetActive (false);
-			Lev_10.SetActive (false);
+			Lev_10.SetActive (true);
 		}
 	}
 	

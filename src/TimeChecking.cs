@@ -76,8 +76,8 @@ public class TimeChecking : MonoBehaviour {
 				Sec = 60;
 				
 			}
-			// Seconds below 10 get a leading zero, e.g. Sec 7.3 shows "1:07".
-			if (Sec < 10) {
+			// Rounded seconds below 10 get a leading zero, e.g. Sec 7.3 shows "1:07".
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -87,12 +87,13 @@ public class TimeChecking : MonoBehaviour {
 		{
 			Sec = Sec - Time.deltaTime;
 			
-			// Once both parts reach zero, Sec keeps falling, so this branch runs on every later
-			// frame.
+			// Once both parts reach zero, Sec is held at zero, so this branch runs on every later
+			// frame and the clock shows 0:00.
 			if(Sec <= 0 && Min <= 0){
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				// Borrows a minute. Level 2 goes from 1:60 to 0:60 after 60 s and ends after 120
@@ -101,7 +102,7 @@ public class TimeChecking : MonoBehaviour {
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -115,13 +116,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -135,13 +137,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -154,13 +157,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -173,13 +177,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -192,13 +197,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -211,13 +217,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -230,13 +237,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);
@@ -249,13 +257,14 @@ public class TimeChecking : MonoBehaviour {
 				gameover.SetActive(true);
 				control.SetActive(false);
 				Arrow.SetActive(false);
+				Sec = 0;
 			}
 			else if(Sec <= 0 && Min > 0){
 				Min = Min-1;
 				Sec = 60;
 				
 			}
-			if (Sec < 10) {
+			if (Mathf.Round (Sec) < 10) {
 				time.text = "" + (Min) + ":0" + Mathf.Round (Sec);
 			} else {
 				time.text = "" + (Min) + ":" + Mathf.Round (Sec);

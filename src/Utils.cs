@@ -93,7 +93,7 @@ public class Utils
 	public static float getMultiObjectY(Transform obj)   //Provides the multi resolution specific height
 	{
 		float scaley = obj.localScale.y;
-		return (float)(((scaley*(960.0f))/(640.0f))*(((float)Screen.width/(Screen.height))));
+		return (float)(((scaley*(960.0f))/(640.0f))*(((float)Screen.height/(Screen.width))));
 	}
 	
 	public static float getMultiObjPosX(float x)

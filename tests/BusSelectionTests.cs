@@ -61,12 +61,12 @@ public class BusSelectionTests : GameTest
 		BusSelectionScript screen = Open<BusSelectionScript>("BusSelectionScene");
 		screen.watch_video();
 		Assert.Equal("ShowAd 4", Ads[Ads.Count - 1]);
-		Assert.Equal(300, PlayerPrefs.GetInt("XP"));
+		Assert.Equal(0, PlayerPrefs.GetInt("XP"));
 		screen.onRewardedVideoAdShown();
-		Assert.Equal("600", screen.XPText.text);
+		Assert.Equal("300", screen.XPText.text);
 		screen.incentivizeUsers();
-		Assert.Equal("700", screen.XPText.text);
-		Assert.Equal(700, PlayerPrefs.GetInt("XP"));
+		Assert.Equal("400", screen.XPText.text);
+		Assert.Equal(400, PlayerPrefs.GetInt("XP"));
 	}
 
 	[Fact]

@@ -124,7 +124,7 @@ public class LevelSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void SecondLevelMenuOpensButtonsFromTheLevelKeysAndStoresOneHotKeys()
+	public void SecondLevelMenuOpensButtonsFromTheLevelKeysAndKeepsTheFurthest()
 	{
 		PlayerPrefs.SetInt("Level2", 1);
 		PlayerPrefs.SetInt("Level4", 1);
@@ -134,7 +134,7 @@ public class LevelSelectionTests : GameTest
 		for (int i = 1; i <= 10; i++)
 			PlayerPrefs.SetInt("Level" + i, 1);
 		menu.Level3Click();
-		Assert.Equal(Enumerable.Range(1, 10).Select(i => i == 3 ? 1 : 0), Enumerable.Range(1, 10).Select(i => PlayerPrefs.GetInt("Level" + i)));
+		Assert.Equal(Enumerable.Range(1, 10).Select(i => i < 3 ? 0 : 1), Enumerable.Range(1, 10).Select(i => PlayerPrefs.GetInt("Level" + i)));
 		Assert.Equal(new[] { 3, 2, 4, 320 }, new[] { "Selected Level", "Bus Stops Count", "Passengers Count", "Level Time" }.Select(k => PlayerPrefs.GetInt(k)));
 		Assert.Equal("Level 1", GameConstants.sceneToLoad);
 		Assert.Equal("Loading", Application.loadedLevelName);
@@ -158,6 +158,10 @@ public class LevelSelectionTests : GameTest
 		LevelSelectionScript.temp = 2;
 		Put(wire);
 		Assert.Equal(new[] { true, false, true, false, false, false, false, false, false, false }, marks.Select(m => m.activeSelf));
+		PlayerPrefs.SetInt("Level3", 0);
+		PlayerPrefs.SetInt("Level7", 1);
+		Put(wire);
+		Assert.Equal(new[] { true, false, false, false, false, false, true, false, false, false }, marks.Select(m => m.activeSelf));
 	}
 
 	[Fact]

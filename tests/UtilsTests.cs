@@ -18,7 +18,7 @@ public class UtilsTests : GameTest
 		obj.localScale = new Vector3(3f, 2f, 1f);
 		obj.localPosition = new Vector3(3f, 5f, 0f);
 		Assert.Equal(3.5556f, Utils.getMultiObjectX(obj), 4);
-		Assert.Equal(5.3333f, Utils.getMultiObjectY(obj), 4);
+		Assert.Equal(1.6875f, Utils.getMultiObjectY(obj), 4);
 		Utils.makeMultiresObject(obj);
 		Assert.Equal("(3.5555556, 2, 1) (3.5555556, 5, 0)", obj.localScale + " " + obj.localPosition);
 
