@@ -15,22 +15,22 @@ public class BusCollisionScript : MonoBehaviour {
     void OnTriggerEnter(Collider other)
     {
         print("Bus Collision Script");
-        Transform bs = null;
+        Transform stand = null;
         
        
         if (other.transform.name.Equals("Stand Target"))
         {
-            bs = other.transform.parent;
+            stand = other.transform.parent;
             Destroy(other.gameObject,0);
         }
 
         // Destroy is deferred to the end of the frame, so the target still counts here; a count of
         // 1 means it was the stand's only child.
-        if(bs != null && bs.childCount == 1)
+        if(stand != null && stand.childCount == 1)
         {
             //enable animated camera
             animatedCamera.SetActive(true);
-            transform.position = new Vector3(bs.position.x, transform.position.y, bs.position.z);
+            transform.position = new Vector3(stand.position.x, transform.position.y, stand.position.z);
         }
     }
 }

@@ -26,9 +26,9 @@ public class ObjectiveScript : MonoBehaviour {
 	int[] busStops = {1,1,4,6,3,3,6,6,9,15};
 	int[] passengers = {1,0,0,0,0,0,0,0,0,0};
 	void Start () {
-		Text Text = transform.FindChild ("Objective Text").GetComponent<Text>();
+		Text objectiveText = transform.FindChild ("Objective Text").GetComponent<Text>();
 		selectedLevel = PlayerPrefs.GetInt ("Selected Level", 1);
-		Text.text = missionObjectives [selectedLevel - 1];
+		objectiveText.text = missionObjectives [selectedLevel - 1];
 		PlayerPrefs.SetString ("Objective", missionObjectives [selectedLevel - 1]);
 		PlayerPrefs.SetInt ("Bus Stops Count", busStops[selectedLevel-1]);
 		PlayerPrefs.SetInt ("Passengers Count", passengers [selectedLevel - 1]);

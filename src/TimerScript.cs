@@ -20,7 +20,7 @@ public class TimerScript : MonoBehaviour {
 	void GameTimer () {
 		timeOfLevel -= 1;
 		if (timeOfLevel > 0) {
-			timerText.text = this.ToMiutesSeconds((int) timeOfLevel);
+			timerText.text = this.ToMinutesSeconds((int) timeOfLevel);
 		} else if (timeOfLevel <= 0) {
 			gameOverDialog.SetActive(true);
 		}
@@ -29,10 +29,9 @@ public class TimerScript : MonoBehaviour {
 	/// <summary>
 	/// Whole seconds to m:ss, e.g. 125 gives "2:05".
 	/// </summary>
-	string ToMiutesSeconds (int time) {
+	string ToMinutesSeconds (int time) {
 		int minutes = time / 60;
 		int seconds = time % 60;
-		string sum = minutes + ":" + seconds.ToString("00");
-		return sum;
+		return minutes + ":" + seconds.ToString("00");
 	}
 }
