@@ -7,7 +7,7 @@ public class LevelSelectionScript : MonoBehaviour,IGSSInAppPurchases {
 	public GameObject watchAdsButton;
 	public Transform  objectiveDialogs;
 	int selectedLevel,selectedLevel2;
-	public static int temp=0;
+	public static int levelsPanel=0;
 	public GameObject UnlockAll,endlessLevelObject,endlessLevelLockedObject;
 	public GameObject LevelsObject,allLevelsObject,allLevelsObject2,ChallengingLevels , endlessDialoug;
 	public static int Level_Number;
@@ -130,12 +130,12 @@ public class LevelSelectionScript : MonoBehaviour,IGSSInAppPurchases {
 
 	
 	/// <summary>
-	/// Lays out the ten buttons of the panel chosen by temp in rows: indices 0-3 at local y 144,
+	/// Lays out the ten buttons of the panel chosen by levelsPanel in rows: indices 0-3 at local y 144,
 	/// 4-7 at -23, 8-9 at -185.
 	/// </summary>
 	void ButtonsAnimation()
 	{
-		if (temp == 1) {
+		if (levelsPanel == 1) {
 			Transform t= transform.FindChild("Levels");
 			for (int i=0; i<10; i++) {
 				
@@ -161,7 +161,7 @@ public class LevelSelectionScript : MonoBehaviour,IGSSInAppPurchases {
 				iTween.MoveTo (t.GetChild (i).gameObject, iTween.Hash ("y", yy ,"time" ,0.4f,"islocal" ,true));
 				
 			}
-		} else if (temp == 2) {
+		} else if (levelsPanel == 2) {
 			Transform t= transform.FindChild("Levels2");
 			for (int i=0; i<10; i++) {
 				

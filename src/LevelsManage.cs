@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Shows progress markers for the level stored in the one-hot LevelN keys. It acts only when
-/// LevelSelectionScript.temp is 2; otherwise every marker keeps its scene state.
+/// LevelSelectionScript.levelsPanel is 2; otherwise every marker keeps its scene state.
 /// </summary>
 public class LevelsManage : MonoBehaviour {
 public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
@@ -10,7 +10,7 @@ public GameObject Lev_1,Lev_2,Lev_3,Lev_4,Lev_5,Lev_6,Lev_7,Lev_8,Lev_9,Lev_10;
 	// Use this for initialization
 	void Start () {
 
-	if(LevelSelectionScript.temp==2)
+	if(LevelSelectionScript.levelsPanel==2)
 	{
 
 			// This is an else-if chain checked from Level1 upward, so the first key equal to 1

@@ -14,7 +14,7 @@ public abstract class GameTest
 		PlayerPrefs.DeleteAll();
 		Ads.Clear();
 		GameConstants.sceneToLoad = "MainMenu";
-		LevelSelectionScript.temp = 0;
+		LevelSelectionScript.levelsPanel = 0;
 	}
 
 	protected static List<string> Ads { get { return EvnotorAds.Instance.calls; } }

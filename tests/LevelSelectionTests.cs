@@ -144,7 +144,7 @@ public class LevelSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void ProgressMarkersShowOnlyWhenTempIsTwo()
+	public void ProgressMarkersShowOnlyWhenLevelsPanelIsTwo()
 	{
 		PlayerPrefs.SetInt("Level3", 1);
 		GameObject[] marks = Objects("Lev_", 10);
@@ -155,7 +155,7 @@ public class LevelSelectionTests : GameTest
 		marks[1].SetActive(true);
 		Put(wire);
 		Assert.All(marks, m => Assert.True(m.activeSelf));
-		LevelSelectionScript.temp = 2;
+		LevelSelectionScript.levelsPanel = 2;
 		Put(wire);
 		Assert.Equal(new[] { true, false, true, false, false, false, false, false, false, false }, marks.Select(m => m.activeSelf));
 		PlayerPrefs.SetInt("Level3", 0);
