@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows progress markers for the level stored in the one-hot LevelN keys. It acts only when
+/// Shows progress markers for the level stored in the LevelN keys. It acts only when
 /// LevelSelectionScript.levelsPanel is 2; otherwise every marker keeps its scene state.
 /// </summary>
 public class LevelsManage : MonoBehaviour {
